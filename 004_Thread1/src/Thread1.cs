@@ -68,6 +68,7 @@ namespace Thread1
 			
 			// Get time difference
 			i0 = (System.Environment.TickCount - i0);
+			System.Console.WriteLine("Summe: {0}, Zeit: {1} ms", m.Result + m2.Result, i0);
 		}
 	}
 }
