@@ -11,7 +11,7 @@ using Xunit;
 
 public class JobTests
 {
-    static string RunMain(Assembly program, params string[] args)
+    static string RunMain(Assembly program)
     {
         TextWriter console = Console.Out;
         StringWriter output = new StringWriter();
@@ -19,7 +19,7 @@ public class JobTests
         try
         {
             MethodInfo main = program.EntryPoint;
-            main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { args });
+            main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { new string[0] });
         }
         finally
         {
