@@ -7,7 +7,7 @@ class App
 		    // Starts unsignaled, so WaitOne blocks until the worker signals.
 		    AutoResetEvent wait = new AutoResetEvent(false);
 		    //Insert a new job in the pool
-		    ThreadPool.QueueUserWorkItem(new WaitCallback(MyAsyncOperation), wait);;;
+		    ThreadPool.QueueUserWorkItem(new WaitCallback(MyAsyncOperation), wait);
 		    Console.WriteLine("Master thread continues here.....");
 			Console.WriteLine("Master thead wait now on the asynchronous thread......");
 			// Blocks the main thread until the worker calls Set; without this, Main could return
