@@ -52,8 +52,7 @@ namespace Thread1
 		[System.STAThread]
 		static void Main(string[] args)
 		{
-			int i0;
-			i0 = System.Environment.TickCount;
+			int iTime = System.Environment.TickCount;
             
 			MathClass2 m = new MathClass2();
 			Thread t1 = m.Calculate(0, 50000000);  
@@ -67,8 +66,8 @@ namespace Thread1
 			t2.Join();
 			
 			// Get time difference
-			i0 = (System.Environment.TickCount - i0);
-			System.Console.WriteLine("Summe: {0}, Zeit: {1} ms", m.Result + m2.Result, i0);
+			iTime = (System.Environment.TickCount - iTime);
+			System.Console.WriteLine("Summe: {0}, Zeit: {1} ms", m.Result + m2.Result, iTime);
 		}
 	}
 }
